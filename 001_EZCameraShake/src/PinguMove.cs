@@ -159,6 +159,7 @@ public class PinguMove : MonoBehaviour
 			BotonSaltar.gameObject.SetActive(false);
 		}
 		GanaOso = false;
+		Pinguina.GanaPingu = false;
 		ValorAlpha = 0f;
 		AlphaHielo = 0f;
 		OsoHabilidadCorrer = false;
