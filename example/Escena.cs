@@ -10,6 +10,7 @@ public static class Escena
 	public static SeleccionMenu Menu;
 	public static PinguMove Carrera;
 	public static Camera CamaraCarrera;
+	public static Musica Musica;
 	public static Button BotonOpciones, BotonSalir, BotonPremium;
 	/// <summary>The touch buttons: BotonPinguino, BotonOso, BotonCorrer, BotonSaltar.</summary>
 	public static GameObject[] Botones;
@@ -114,7 +115,7 @@ public static class Escena
 		prueba.Pinguino = c.Pinguino;
 		prueba.Oso = oso;
 		prueba.PantallaDeHielo = c.Freeze;
-		var musica = Objeto("Musica", juego).AddComponent<Musica>();
+		var musica = Musica = Objeto("Musica", juego).AddComponent<Musica>();
 		musica.MusicaCarrera = Nuevo<AudioSource>("MusicaCarrera", musica.gameObject);
 		musica.Viento = Nuevo<AudioSource>("Viento", musica.gameObject);
 	}
