@@ -30,8 +30,11 @@ public static class Escena
 		m.MarcoOso = Barra("MarcoOso", menu, 0.5f, m.ScrollOso);
 		m.ScrollVentaja = Barra("ScrollVentaja", menu, 0f, m.ManipularVentaja);
 		m.ScrollDistancia = Barra("ScrollDistancia", menu, 0f, m.ManipularDistancia);
+		// The texts read the bars' starting values, as the menu shows them at 0.
 		m.TextoVentaja = Nuevo<Text>("TextoVentaja", menu);
+		m.TextoVentaja.text = "5m";
 		m.TextoDistancia = Nuevo<Text>("TextoDistancia", menu);
+		m.TextoDistancia.text = "20m";
 		m.Flecha1 = Nuevo<Image>("Flecha1", menu);
 		m.Flecha2 = Nuevo<Image>("Flecha2", menu);
 		m.UnP = Nuevo<Image>("UnP", menu);
