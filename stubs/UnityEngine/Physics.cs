@@ -71,14 +71,16 @@ namespace UnityEngine
 			foreach (var body in Engine.All<Rigidbody>().Where(b => !b.isKinematic))
 			{
 				var own = body.GetComponent<BoxCollider>();
-				float before = Bottom(body, own);
+				float before = Low(body, own).y;
 				body.velocity.y -= 9.81f * Time.deltaTime;
 				body.transform.position += body.velocity * Time.deltaTime;
-				Vector3 low = own == null ? body.transform.position : own.min, high = own == null ? low : own.max;
-				foreach (var ice in boxes.Where(c => c != own && c.max.y <= before + Touching && c.max.y > low.y
-					&& low.x <= c.max.x && high.x >= c.min.x && low.z <= c.max.z && high.z >= c.min.z))
+				Vector3 low = Low(body, own), high = own == null ? low : own.max;
+				var ice = boxes.Where(c => c != own && c.max.y <= before + Touching && c.max.y > low.y
+					&& low.x <= c.max.x && high.x >= c.min.x && low.z <= c.max.z && high.z >= c.min.z)
+					.OrderByDescending(c => c.max.y).FirstOrDefault();
+				if (ice != null)
 				{
-					body.transform.position += new Vector3(0f, ice.max.y - Bottom(body, own), 0f);
+					body.transform.position += new Vector3(0f, ice.max.y - low.y, 0f);
 					body.velocity = new Vector3(0f, 0f, 0f);
 				}
 			}
@@ -98,7 +100,8 @@ namespace UnityEngine
 			contacts = touching;
 		}
 
-		static float Bottom(Rigidbody body, BoxCollider own) => own == null ? body.transform.position.y : own.min.y;
+		/// <summary>The body's lowest corner: its box's, or its position where it has none.</summary>
+		static Vector3 Low(Rigidbody body, BoxCollider own) => own == null ? body.transform.position : own.min;
 
 		static void Collide(Collider box, GameObject other)
 		{
