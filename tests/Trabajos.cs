@@ -430,7 +430,8 @@ public class Trabajos
 		Assert.True(sonda.Invertido);
 		Assert.False(GL.invertCulling);
 		var cartel = Escena.CamaraCarrera.GetComponent<InvertirCamara>().Cartel100;
-		Assert.Equal(-180f, cartel.transform.rotation.y);
+		// A clean half turn about y: a unit quaternion.
+		Assert.Equal((-1f, 0f), (cartel.transform.rotation.y, MathF.Round(cartel.transform.rotation.w, 3)));
 		Assert.False(cartel.GetComponent<Rigidbody>().isKinematic);
 		Frames(3f);
 		Assert.True(cartel.GetComponent<Rigidbody>().isKinematic);

@@ -86,37 +86,37 @@ public class InvertirCamara : MonoBehaviour
     {  
 	
 	 
-	// The -180 goes straight into the quaternion's y component, not an Euler angle in degrees. x,
-	// z and w keep the sign's current values, so the result depends on the rotation it had before.
+	// The -180 is the sign's y angle in degrees, a half turn; the x and z angles keep the sign's
+	// current values.
 	int Cartel25InvertidorX =-180;
  	//transformar una posicion en un eje de cordenadas mediate y quaterno para realizar un giro u invertir algo en concreto como en este caso sera el cartel que representa una superficie en la que el jugador Player estara en medio de esta
-       	Cartel25.transform.rotation  = new Quaternion(Cartel25.transform.rotation.x,Cartel25InvertidorX,Cartel25.transform.rotation.z, Cartel25.transform.rotation.w); 
+       	Cartel25.transform.eulerAngles  = new Vector3(Cartel25.transform.eulerAngles.x,Cartel25InvertidorX,Cartel25.transform.eulerAngles.z); 
 	
 	int Cartel50InvertidorX =-180;
-      	Cartel50.transform.rotation  = new Quaternion(Cartel50.transform.rotation.x,Cartel50InvertidorX,Cartel50.transform.rotation.z, Cartel50.transform.rotation.w);
+      	Cartel50.transform.eulerAngles  = new Vector3(Cartel50.transform.eulerAngles.x,Cartel50InvertidorX,Cartel50.transform.eulerAngles.z);
 		
 	int Cartel100InvertidorX =-180;
  	//transformar una posicion en un eje de cordenadas mediate y quaterno para realizar un giro u invertir algo en concreto como en este caso sera el cartel que representa una superficie en la que el jugador Player estara en medio de esta
-       	Cartel100.transform.rotation  = new Quaternion(Cartel100.transform.rotation.x,Cartel100InvertidorX,Cartel100.transform.rotation.z, Cartel100.transform.rotation.w); 
+       	Cartel100.transform.eulerAngles  = new Vector3(Cartel100.transform.eulerAngles.x,Cartel100InvertidorX,Cartel100.transform.eulerAngles.z); 
             
 	int Cartel150InvertidorX =-180;
-      	Cartel150.transform.rotation  = new Quaternion(Cartel150.transform.rotation.x,Cartel150InvertidorX,Cartel150.transform.rotation.z, Cartel150.transform.rotation.w);
+      	Cartel150.transform.eulerAngles  = new Vector3(Cartel150.transform.eulerAngles.x,Cartel150InvertidorX,Cartel150.transform.eulerAngles.z);
 		
 	int Cartel200InvertidorX =-180;
-      	Cartel200.transform.rotation  = new Quaternion(Cartel200.transform.rotation.x,Cartel200InvertidorX,Cartel200.transform.rotation.z, Cartel200.transform.rotation.w);
+      	Cartel200.transform.eulerAngles  = new Vector3(Cartel200.transform.eulerAngles.x,Cartel200InvertidorX,Cartel200.transform.eulerAngles.z);
 		
 	int Cartel250InvertidorX =-180;
  	//transformar una posicion en un eje de cordenadas mediate y quaterno para realizar un giro u invertir algo en concreto como en este caso sera el cartel que representa una superficie en la que el jugador Player estara en medio de esta
-       	Cartel250.transform.rotation  = new Quaternion(Cartel250.transform.rotation.x,Cartel250InvertidorX,Cartel250.transform.rotation.z, Cartel250.transform.rotation.w); 
+       	Cartel250.transform.eulerAngles  = new Vector3(Cartel250.transform.eulerAngles.x,Cartel250InvertidorX,Cartel250.transform.eulerAngles.z); 
             
 	int Cartel300InvertidorX =-180;
-      	Cartel300.transform.rotation  = new Quaternion(Cartel300.transform.rotation.x,Cartel300InvertidorX,Cartel300.transform.rotation.z, Cartel300.transform.rotation.w);
+      	Cartel300.transform.eulerAngles  = new Vector3(Cartel300.transform.eulerAngles.x,Cartel300InvertidorX,Cartel300.transform.eulerAngles.z);
 		
 	int Cartel350InvertidorX =-180;
-      	Cartel350.transform.rotation  = new Quaternion(Cartel350.transform.rotation.x,Cartel350InvertidorX,Cartel350.transform.rotation.z, Cartel350.transform.rotation.w);
+      	Cartel350.transform.eulerAngles  = new Vector3(Cartel350.transform.eulerAngles.x,Cartel350InvertidorX,Cartel350.transform.eulerAngles.z);
 			
 	int Cartel400InvertidorX =-180;
-      	Cartel400.transform.rotation  = new Quaternion(Cartel400.transform.rotation.x,Cartel400InvertidorX,Cartel400.transform.rotation.z, Cartel400.transform.rotation.w);
+      	Cartel400.transform.eulerAngles  = new Vector3(Cartel400.transform.eulerAngles.x,Cartel400InvertidorX,Cartel400.transform.eulerAngles.z);
 	}
 
 public void InicializarCarteles()

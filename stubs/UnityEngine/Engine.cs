@@ -72,7 +72,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 localPosition;
-		public Quaternion rotation;
+		public Quaternion rotation = new Quaternion(0f, 0f, 0f, 1f);
 		public Transform parent { get; private set; }
 
 		public Vector3 position
@@ -80,6 +80,27 @@ namespace UnityEngine
 			get => parent == null ? localPosition : parent.position + localPosition;
 			set => localPosition = parent == null ? value : value - parent.position;
 		}
+
+		/// <summary>Degrees, turned about z, then x, then y, as the engine does.</summary>
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				float x = rotation.x, y = rotation.y, z = rotation.z, w = rotation.w;
+				return new Vector3(Degrees(MathF.Asin(Math.Clamp(2f * (w * x - y * z), -1f, 1f))),
+					Degrees(MathF.Atan2(2f * (w * y + x * z), 1f - 2f * (x * x + y * y))),
+					Degrees(MathF.Atan2(2f * (w * z + x * y), 1f - 2f * (x * x + z * z))));
+			}
+			set
+			{
+				float r = MathF.PI / 360f;
+				float cx = MathF.Cos(value.x * r), sx = MathF.Sin(value.x * r), cy = MathF.Cos(value.y * r), sy = MathF.Sin(value.y * r);
+				float cz = MathF.Cos(value.z * r), sz = MathF.Sin(value.z * r);
+				rotation = new Quaternion(cy * sx * cz + sy * cx * sz, sy * cx * cz - cy * sx * sz, cy * cx * sz - sy * sx * cz, cy * cx * cz + sy * sx * sz);
+			}
+		}
+
+		static float Degrees(float radians) => radians * 180f / MathF.PI;
 
 		public void SetParent(Transform newParent)
 		{
