@@ -164,6 +164,8 @@ public class PinguMove : MonoBehaviour
 		AlphaHielo = 0f;
 		OsoHabilidadCorrer = false;
 		OsoHabilidadSaltar = false;
+		PasoDePinguino = false;
+		PasoDeOso = false;
 		ShakeDemo.AgitarCamara = 0;
 		SoloUnaVez = true;
 		InvocandoMenu = false;
