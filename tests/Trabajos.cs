@@ -329,6 +329,14 @@ public class Trabajos
 		Assert.Equal((0, inicio), (ShakeDemo.AgitarCamara, camara.position));
 		Assert.False(Escena.Musica.Viento.isPlaying);
 		Assert.True(Hasta(() => C.Freeze.color.a > 0.15f, 25f));
+
+		// A race that ends in a storm leaves no wind for the next one.
+		Carrera(2, 1, ventisca: 1, ventaja: 5);
+		Assert.True(Hasta(() => Escena.Musica.Viento.isPlaying, 25f));
+		Input.PressKey(KeyCode.S);
+		Assert.True(Hasta(() => M.EscenaMenu.activeSelf, 10f));
+		Carrera(2, 1);
+		Assert.False(Escena.Musica.Viento.isPlaying);
 	}
 
 	[Fact]

@@ -166,6 +166,7 @@ public class PinguMove : MonoBehaviour
 		OsoHabilidadSaltar = false;
 		PasoDePinguino = false;
 		PasoDeOso = false;
+		Musica.SonidoViento = false;
 		ShakeDemo.AgitarCamara = 0;
 		SoloUnaVez = true;
 		InvocandoMenu = false;
