@@ -404,7 +404,7 @@ public class PinguMove : MonoBehaviour
 			TormentaNieve.transform.localPosition = new Vector3(250f - 400f * AlphaHielo, 20f, 15f);
 		}
 		// Below 0.1 frost the storm effects are left as they are.
-		if (!(AlphaHielo >= 0.1f))
+		if (AlphaHielo < 0.1f)
 		{
 			return;
 		}

@@ -22,7 +22,6 @@ public class Pinguina : MonoBehaviour
 			PinguMove.GameOver = true;
 			GanaPingu = true;
 			PinguinaAnim.SetInteger("PinguinaAnim", 1);
-			col.gameObject.SetActive(false);
 		}
 	}
 }
